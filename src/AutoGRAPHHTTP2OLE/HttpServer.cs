@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using System.IO;
 using System.Xml.Serialization;
 using System.Text;
-using Internal;
 
 namespace AutoGRAPHHTTP2OLE
 {
@@ -91,7 +90,7 @@ namespace AutoGRAPHHTTP2OLE
             request.Name = requestInfo[@"name"];
             request.Args = requestInfo.Where(kvp=>kvp.Key != @"name").Select(kvp=>kvp.Value).ToArray();
 
-            object result = await _comObject.ai(request);
+            object result = await _comObject.HandleRequestAsync(request);
 
             var responseType = typeof (Response);
 
