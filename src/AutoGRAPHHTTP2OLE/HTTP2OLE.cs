@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Microsoft.Runtime.CompilerServices;
+using Microsoft.VisualBasic;
 
 namespace AutoGRAPHHTTP2OLE
 {
@@ -82,8 +83,8 @@ namespace AutoGRAPHHTTP2OLE
         {
             try
             {
-                m_type = Type.GetTypeFromProgID("AutoGRAPHv3.Application");
-                m_OLEApp = Activator.CreateInstance(m_type);
+                m_OLEApp = Interaction.CreateObject("AutoGRAPHv3.Application");
+                m_type = ((object)m_OLEApp).GetType();
             }
             catch (Exception ex)
             {
