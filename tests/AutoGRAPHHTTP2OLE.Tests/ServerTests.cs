@@ -1,0 +1,65 @@
+using System;
+using AutoGRAPHHTTP2OLE;
+using Microsoft.VisualBasic;
+using Xunit;
+
+namespace AutoGRAPHHTTP2OLE.Tests
+{
+    /// <summary>
+    /// An HttpServer built the way the form builds it, on the object CreateObject gives for the ProgID.
+    /// </summary>
+    public class ServerTests : IDisposable
+    {
+        private const int Port = 18090;
+        private readonly HttpServer server;
+
+        public ServerTests()
+        {
+            object application = Interaction.CreateObject("AutoGRAPHv3.Application");
+            server = new HttpServer(Port, application.GetType(), application);
+        }
+
+        public void Dispose()
+        {
+            server.Shutdown();
+        }
+
+        [Fact]
+        public void GetAnswersHelloWorld()
+        {
+            string text = Http.Send(Port, "GET / HTTP/1.0\r\n\r\n");
+            Assert.Contains("<html><body><h1>Hello World</h1></body></html>", text);
+        }
+
+        [Fact]
+        public void PostDrivesTheOleServer()
+        {
+            Assert.Equal(2, Http.Post(Port, "name=GroupsNum").Value);
+
+            Assert.Equal(1, Http.Post(Port, "name=GroupIndex&value=1").Value);
+            Assert.Equal("South depot", Http.Post(Port, "name=GroupName").Value);
+
+            Http.Post(Port, "name=SetCarIndexByDevice&device=1002");
+            Assert.Equal("Scania R450", Http.Post(Port, "name=CarModel").Value);
+        }
+
+        [Fact]
+        public void RequestsWithoutACallAnswerTheirText()
+        {
+            Assert.EndsWith("ERROR: No parameters", Http.PostText(Port, ""));
+            Assert.StartsWith("file://Invalid HTTP request line", Http.Send(Port, "BAD\r\n\r\n"));
+        }
+
+        [Fact]
+        public void FailedCallsAnswerAnErrorResponse()
+        {
+            Assert.Equal("error", Http.Post(Port, "name=NoSuchMember").Name);
+            Assert.Equal("error", Http.Post(Port, "name=SetCarIndexByDevice&device=1001&extra=1").Name);
+            Assert.Equal("error", Http.Post(Port, "name=SetCarIndexByDevice&device=abc").Name);
+
+            Response refused = Http.Post(Port, "name=SetCarIndexByDevice&device=9999");
+            Assert.Equal("error", refused.Name);
+            Assert.Equal("No car has this device: 9999", refused.Value);
+        }
+    }
+}
