@@ -4,7 +4,6 @@ using System.IO;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
-using AutoGRAPHHTTP2OLE;
 using Xunit;
 
 namespace AutoGRAPHHTTP2OLE.Tests

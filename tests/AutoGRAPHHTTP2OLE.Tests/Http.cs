@@ -3,7 +3,6 @@ using System.IO;
 using System.Net.Sockets;
 using System.Threading;
 using System.Xml.Serialization;
-using AutoGRAPHHTTP2OLE;
 
 namespace AutoGRAPHHTTP2OLE.Tests
 {

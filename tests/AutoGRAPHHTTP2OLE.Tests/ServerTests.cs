@@ -1,5 +1,4 @@
 using System;
-using AutoGRAPHHTTP2OLE;
 using Microsoft.VisualBasic;
 using Xunit;
 
