@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Net.Sockets;
 using System.IO;
-using System.Threading;
 using System.Xml.Serialization;
 
 namespace AutoGRAPHHTTP2OLE
@@ -41,7 +40,7 @@ namespace AutoGRAPHHTTP2OLE
 
                 if (nextChar == '\n') { break; }
                 if (nextChar == '\r') { continue; }
-                if (nextChar == -1) { Thread.Sleep(10); continue; }
+                if (nextChar == -1) { break; }
 
                 data += Convert.ToChar(nextChar);
             }
@@ -76,9 +75,15 @@ namespace AutoGRAPHHTTP2OLE
                 WriteFailure($"{ex.Message}{ex.InnerException}");
             }
 
-            OutputStream.Flush();
-            InputStream = null; OutputStream = null;
-            Socket.Close();
+            try
+            {
+                OutputStream.Flush();
+            }
+            finally
+            {
+                InputStream = null; OutputStream = null;
+                Socket.Close();
+            }
         }
 
         public void ParseRequest()
@@ -175,6 +180,8 @@ namespace AutoGRAPHHTTP2OLE
 
         public void WriteFailure(string ex)
         {
+            OutputStream.WriteLine(@"HTTP/1.0 400 Bad Request");
+
             OutputStream.WriteLine(@"file://" + ex);
 
             OutputStream.WriteLine(@"Connection: close");

@@ -1,4 +1,7 @@
 using System;
+using System.IO;
+using System.Net.Sockets;
+using System.Text;
 using Microsoft.VisualBasic;
 using Xunit;
 
@@ -46,7 +49,17 @@ namespace AutoGRAPHHTTP2OLE.Tests
         public void RequestsWithoutACallAnswerTheirText()
         {
             Assert.EndsWith("ERROR: No parameters", Http.PostText(Port, ""));
-            Assert.StartsWith("file://Invalid HTTP request line", Http.Send(Port, "BAD\r\n\r\n"));
+            string failure = Http.Send(Port, "BAD\r\n\r\n");
+            Assert.StartsWith("HTTP/1.0 400 Bad Request", failure);
+            Assert.Contains("file://Invalid HTTP request line", failure);
+
+            using (var client = new TcpClient("127.0.0.1", Port) { ReceiveTimeout = 5000 })
+            {
+                byte[] partLine = Encoding.ASCII.GetBytes("GET");
+                client.GetStream().Write(partLine, 0, partLine.Length);
+                client.Client.Shutdown(SocketShutdown.Send);
+                Assert.Contains("file://Invalid HTTP request line", new StreamReader(client.GetStream()).ReadToEnd());
+            }
         }
 
         [Fact]
