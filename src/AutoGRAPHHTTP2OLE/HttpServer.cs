@@ -81,13 +81,15 @@ namespace AutoGRAPHHTTP2OLE
 
             var requestInfo = new Dictionary<string,string>();
 
-            foreach (var param in s.Split('&').Select(parameter=>parameter.Split('=')))
+            foreach (var param in s.Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries).Select(parameter=>parameter.Split('=')))
             {
-                requestInfo[param[0]] = param[1];
+                requestInfo[WebUtility.UrlDecode(param[0])] = param.Length > 1 ? WebUtility.UrlDecode(param[1]) : string.Empty;
             }
 
             var request = new Request();
-            request.Name = requestInfo[@"name"];
+            string name;
+            requestInfo.TryGetValue(@"name", out name);
+            request.Name = name;
             request.Args = requestInfo.Where(kvp=>kvp.Key != @"name").Select(kvp=>kvp.Value).ToArray();
 
             object result = await _comObject.HandleRequestAsync(request);

@@ -37,6 +37,7 @@ namespace AutoGRAPHHTTP2OLE.Tests
         public void PostDrivesTheOleServer()
         {
             Assert.Equal(2, Http.Post(Port, "name=GroupsNum").Value);
+            Assert.Equal(2, Http.Post(Port, "name=GroupsNum&").Value);
 
             Assert.Equal(1, Http.Post(Port, "name=GroupIndex&value=1").Value);
             Assert.Equal("South depot", Http.Post(Port, "name=GroupName").Value);
@@ -68,10 +69,12 @@ namespace AutoGRAPHHTTP2OLE.Tests
             Assert.Equal("error", Http.Post(Port, "name=NoSuchMember").Name);
             Assert.Equal("error", Http.Post(Port, "name=SetCarIndexByDevice&device=1001&extra=1").Name);
             Assert.Equal("error", Http.Post(Port, "name=SetCarIndexByDevice&device=abc").Name);
+            Assert.Equal("error", Http.Post(Port, "device=1001").Name);
 
             Response refused = Http.Post(Port, "name=SetCarIndexByDevice&device=9999");
             Assert.Equal("error", refused.Name);
             Assert.Equal("No car has this device: 9999", refused.Value);
+            Assert.Equal("No group has this file name: new depot.grp", Http.Post(Port, "name=SetGroupIndexByFileName&file=new+depot.grp").Value);
         }
     }
 }
