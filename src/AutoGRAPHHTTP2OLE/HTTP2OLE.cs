@@ -96,7 +96,6 @@ namespace AutoGRAPHHTTP2OLE
             if (m_OLEApp == null)
                 throw new Exception("Couldn't access OLE application. Is AutoGRAPH running?");
 
-            m_OLEApp.ExitApplication();
             // Closing the form when the automated application raises Close ties this utility's
             // lifetime to that application.
             m_OLEApp.Close += new Action(() => this.Close());
