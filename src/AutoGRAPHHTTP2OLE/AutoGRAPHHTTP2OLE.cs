@@ -129,8 +129,8 @@ namespace AutoGRAPHHTTP2OLE {
 
         void ClearCheckPoints();
 
-        void AddCheckPoint(string Name, string ID, double Longitude);
-        void AddCheckPointEx(string Name, string ID, double Longitude, int FixTime);
+        void AddCheckPoint(string Name, string ID, double Latitude, double Longitude);
+        void AddCheckPointEx(string Name, string ID, double Latitude, double Longitude, int FixTime);
 
         void DeleteCheckPoint();
 
