@@ -13,7 +13,7 @@ namespace AutoGRAPHHTTP2OLE
 {
     public class HttpServer
     {
-        readonly OleRequestHandler _comObject;
+        readonly OleRequestHandler _requestHandler;
         protected int Port;
         TcpListener _listener;
         bool _isActive;
@@ -25,7 +25,7 @@ namespace AutoGRAPHHTTP2OLE
         {
             _isActive = true;
             Port = port;
-            _comObject = new OleRequestHandler(comType, (dynamic)comObject);
+            _requestHandler = new OleRequestHandler(comType, comObject);
             var thread = new Thread(Start);
             thread.Start();
         }
@@ -92,7 +92,7 @@ namespace AutoGRAPHHTTP2OLE
             request.Name = name;
             request.Args = requestInfo.Where(kvp=>kvp.Key != @"name").Select(kvp=>kvp.Value).ToArray();
 
-            object result = await _comObject.HandleRequestAsync(request);
+            object result = await _requestHandler.HandleRequestAsync(request);
 
             var responseType = typeof (Response);
 
