@@ -41,7 +41,7 @@ namespace AutoGRAPHHTTP2OLE
             IPAddress[] hosts = Dns.GetHostAddresses(Dns.GetHostName());
             try
             {
-                server = new HttpServer((int)port, m_type, m_OLEApp);
+                server = new HttpServer(port, m_type, m_OLEApp);
                 server.RequestComplete += OnRequest;
                 SetDelegate("HTTP server has started");
 
