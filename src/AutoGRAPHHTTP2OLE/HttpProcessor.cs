@@ -161,7 +161,7 @@ namespace AutoGRAPHHTTP2OLE
                     ms.Write(buf, 0, numread);
                 }
 
-                long pos = ms.Seek(0, SeekOrigin.Begin);
+                ms.Seek(0, SeekOrigin.Begin);
             }
 
             Srv.HandlePOSTRequest(this, new StreamReader(ms).ReadToEnd());
