@@ -13,7 +13,7 @@ internal partial class OleRequestHandler
     /// a writable property, else reads the property or calls the method `name` with the arguments
     /// in the order given. Any failure answers ErrorText with the innermost exception's message.
     /// </summary>
-    private Task<Response> ak(string name, string[] args)
+    private Task<Response> HandleGeneralRequestAsync(string name, string[] args)
     {
         return TaskEx.Run(() =>
         {

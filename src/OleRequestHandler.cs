@@ -191,7 +191,6 @@ internal partial class OleRequestHandler
         }
         // Reached for unknown or null names only, because every matched case returns above; the
         // general handler gets the original name and the possibly replaced argument array.
-        Response response = await ak(request.Name, args);
-        return response;
+        return await HandleGeneralRequestAsync(request.Name, args);
     }
 }
